@@ -1,0 +1,6 @@
+namespace GALREVAN.BaseService.Entities;
+
+public class ResCustomerGroup
+{
+    public Guid Id { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace GALREVAN.BaseService.Entities;
+
+public class ResPartnerMapUserEntity
+{
+    public Guid Id { get; set; }
+}
