@@ -19,10 +19,10 @@ internal class BaseOrderAddressEntityTypeConfiguration : IEntityTypeConfiguratio
         // Both audit timestamps share the framework UTC-kind converter, so they read back alike.
         builder
             .Property(r => r.CreatedOnDate)
-            .HasConversion(EntityConverter.DateTimeConversionToUtcKind!);
+            .HasConversion(EntityConverter.DateTimeConversionToUtcKind);
 
         builder
             .Property(r => r.LastModifiedOnDate)
-            .HasConversion(EntityConverter.DateTimeConversionToUtcKind!);
+            .HasConversion(EntityConverter.DateTimeConversionToUtcKind);
     }
 }

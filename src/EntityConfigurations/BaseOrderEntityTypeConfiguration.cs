@@ -18,10 +18,10 @@ internal class BaseOrderEntityTypeConfiguration : IEntityTypeConfiguration<BaseO
         // order.
         builder
             .Property(r => r.CreatedOnDate)
-            .HasConversion(EntityConverter.DateTimeConversionToUtcKind!);
+            .HasConversion(EntityConverter.DateTimeConversionToUtcKind);
 
         builder
             .Property(r => r.LastModifiedOnDate)
-            .HasConversion(EntityConverter.DateTimeConversionToUtcKind!);
+            .HasConversion(EntityConverter.DateTimeConversionToUtcKind);
     }
 }

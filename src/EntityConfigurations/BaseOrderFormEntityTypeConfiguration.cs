@@ -52,10 +52,10 @@ internal class BaseOrderFormEntityTypeConfiguration : IEntityTypeConfiguration<B
 
         builder
             .Property(r => r.CreatedOnDate)
-            .HasConversion(EntityConverter.DateTimeConversionToUtcKind!);
+            .HasConversion(EntityConverter.DateTimeConversionToUtcKind);
 
         builder
             .Property(r => r.LastModifiedOnDate)
-            .HasConversion(EntityConverter.DateTimeConversionToUtcKind!);
+            .HasConversion(EntityConverter.DateTimeConversionToUtcKind);
     }
 }

@@ -24,10 +24,10 @@ internal class BaseOrderFormPaymentEntityTypeConfiguration : IEntityTypeConfigur
 
         builder
             .Property(r => r.CreatedOnDate)
-            .HasConversion(EntityConverter.DateTimeConversionToUtcKind!);
+            .HasConversion(EntityConverter.DateTimeConversionToUtcKind);
 
         builder
             .Property(r => r.LastModifiedOnDate)
-            .HasConversion(EntityConverter.DateTimeConversionToUtcKind!);
+            .HasConversion(EntityConverter.DateTimeConversionToUtcKind);
     }
 }

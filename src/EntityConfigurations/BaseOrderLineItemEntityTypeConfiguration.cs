@@ -56,10 +56,10 @@ internal class BaseOrderLineItemEntityTypeConfiguration : IEntityTypeConfigurati
 
         builder
             .Property(r => r.CreatedOnDate)
-            .HasConversion(EntityConverter.DateTimeConversionToUtcKind!);
+            .HasConversion(EntityConverter.DateTimeConversionToUtcKind);
 
         builder
             .Property(r => r.LastModifiedOnDate)
-            .HasConversion(EntityConverter.DateTimeConversionToUtcKind!);
+            .HasConversion(EntityConverter.DateTimeConversionToUtcKind);
     }
 }
